@@ -1,0 +1,66 @@
+using System;
+using System.Text;
+
+namespace Comm.Interface
+{
+    public class Base
+    {
+        /// <summary>
+        /// Every Interface_CPE request appends an endpoint name and "?" to this base.
+        /// </summary>
+        public static string strCalderen_Url = "https://www.client-service.example/client/V1/ClientUser_Custom/";
+
+        public static string Base64Decoding(string str)
+        {
+            byte[] decByte = Convert.FromBase64String(str);
+            return System.Text.Encoding.UTF8.GetString(decByte);
+        }
+
+        public static string Base64Encoding(string str)
+        {
+            UTF8Encoding objEncoding = new System.Text.UTF8Encoding();
+            return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(str));
+        }
+
+        /// <summary>
+        /// The bytes come from ksc5601.unicode2ksc5601, so for non-ASCII text the result differs
+        /// from Base64Encoding.
+        /// </summary>
+        public static string Base64Encoding_Han(string str)
+        {
+            return Convert.ToBase64String(ksc5601.unicode2ksc5601(str));
+        }
+
+
+        public static bool IsBase64String(string base64String)
+        {
+            base64String = base64String.Trim();
+            // Example: "QUJD" passes, while "QUJ" fails the length check.
+            return (base64String.Length % 4 == 0) && System.Text.RegularExpressions.Regex.IsMatch(base64String, @"^[a-zA-Z0-9\+/]*={0,3}$", System.Text.RegularExpressions.RegexOptions.None);
+        }
+        /// <summary>
+        /// Every character, letters included, becomes "%" plus its UTF-16 code in unpadded hex,
+        /// e.g. "a" gives "%61", "\t" gives "%9" and '한' gives "%D55C".
+        /// </summary>
+        public static string UrlEncode(string urlText)
+        {
+            string _temp = "";
+
+            // encoding된 문장을 넣을 문자열
+            string[] strings = new string[urlText.Length];
+            for (int i = 0; i < urlText.Length; i++)
+            {
+                strings[i] = urlText[i].ToString();
+                foreach (char c in strings[i].ToCharArray())
+                {
+                    // 해당 문장을 %를 조합해 인코딩 한다
+                    int mspValue = Convert.ToInt32(c);
+                    string AX = string.Format("{0:X}", mspValue);
+                    _temp += "%" + AX;
+
+                }
+            }
+            return _temp;
+        }
+    }
+}
