@@ -3,9 +3,8 @@ using System.Collections.Generic;
 
 namespace Comm.Interface
 {
-    public class ksc5601
+    public partial class ksc5601
     {
-        static Dictionary<char, char> unicode2ksc;
         /// <summary>
         /// Mapped chars become two bytes, high byte first (0xABCD gives 0xAB, 0xCD). Unmapped chars
         /// below 255 become one byte, and anything else throws.
