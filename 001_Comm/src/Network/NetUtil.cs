@@ -63,7 +63,7 @@ namespace Comm.Network
                     // or none does, depending on whether the interface has a gateway.
                     foreach (var addrInfo in netI.GetIPProperties().UnicastAddresses.Where(x => netI.GetIPProperties().GatewayAddresses.Count > 0))
                     {
-                        if (addrInfo.Address.AddressFamily == AddressFamily.InterNetwork && addrInfo.AddressPreferredLifetime != UInt32.MaxValue)
+                        if (addrInfo.Address.AddressFamily == AddressFamily.InterNetwork && PreferredLifetime(addrInfo) != UInt32.MaxValue)
                         {
                             return addrInfo.Address.ToString();
                         }
@@ -71,6 +71,22 @@ namespace Comm.Network
                 }
             }
             return string.Empty;
+        }
+
+        /// <summary>
+        /// Mono on Linux does not implement AddressPreferredLifetime; there the lifetime counts as
+        /// not infinite, so the address is taken.
+        /// </summary>
+        private static long PreferredLifetime(UnicastIPAddressInformation addrInfo)
+        {
+            try
+            {
+                return addrInfo.AddressPreferredLifetime;
+            }
+            catch (NotImplementedException)
+            {
+                return 0;
+            }
         }
 
         public string GetHostName()
