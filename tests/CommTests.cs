@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -87,10 +86,7 @@ namespace Tests
         [Fact]
         public void WebConnectCheckReturnsTheRepliesText()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = InterfaceTests.FreePort();
             HttpListener server = new HttpListener();
             server.Prefixes.Add($"http://127.0.0.1:{port}/");
             server.Start();

@@ -12,7 +12,7 @@ namespace Tests
     /// </summary>
     public class InterfaceTests
     {
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
