@@ -60,6 +60,27 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A body with Korean text in it is sent whole, its length counted in UTF-8 bytes.
+        /// </summary>
+        [Fact]
+        public void WebAgentPostsANonAsciiBodyWhole()
+        {
+            int port = FreePort();
+            HttpListener server = ClientService.Server.Start(port);
+            try
+            {
+                string reply = "", msg = "";
+                Assert.True(WebAgent.GetPostData(ClientService.Server.Url(port) + "ranksms?", "xmlstr=<data><type>쇼핑</type></data>", ref reply, ref msg), msg);
+                Assert.Equal(ClientService.Server.Refused, new XmlManager().Parser_Result(reply, ref msg));
+                Assert.Equal("ranksms: no such user", msg);
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
         [Fact]
         public void AClosedPortGivesMinusOneWithWebAgentsMessage()
         {
@@ -190,9 +211,9 @@ namespace Tests
 
         [Theory]
         [InlineData("a", "%61")]
-        [InlineData("\t", "%9")]
-        [InlineData("<한", "%3C%D55C")]
-        public void UrlEncodeWritesEveryCharAsUnpaddedHex(string text, string expected)
+        [InlineData("\t", "%09")]
+        [InlineData("<한", "%3C%ED%95%9C")]
+        public void UrlEncodeWritesEveryUtf8ByteAsTwoHexDigits(string text, string expected)
         {
             Assert.Equal(expected, Base.UrlEncode(text));
         }

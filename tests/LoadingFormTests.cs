@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Comm;
+using Comm.로딩바;
 using Xunit;
 
 namespace Tests
@@ -40,6 +41,34 @@ namespace Tests
 
                 new Thread(form.로딩바종료).Start();
                 Assert.True(Pump(() => form.IsDisposed, 10));
+            }
+        }
+
+        /// <summary>
+        /// With no handler on Send메시지전달, frm로딩바's 취소 does nothing, and frm검색창 still closes
+        /// from 취소 and from the X image.
+        /// </summary>
+        [Fact]
+        public void CancelWithNoHandlerAttached()
+        {
+            using (frm로딩바 bar = new frm로딩바())
+            using (frm검색창 byButton = new frm검색창(), byImage = new frm검색창())
+            {
+                bar.취소버튼생성(true);
+                bar.Show();
+                byButton.Show();
+                byImage.Show();
+
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(bar, "btn_Close"), new object[] { EventArgs.Empty });
+
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(byButton, "btn_Close"), new object[] { EventArgs.Empty });
+                typeof(frm검색창).GetMethod("pb_Close_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(byImage, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+                Assert.True(byButton.IsDisposed);
+                Assert.True(byImage.IsDisposed);
+                Assert.False(bar.IsDisposed);
+                bar.Close();
             }
         }
 

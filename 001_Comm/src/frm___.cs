@@ -154,7 +154,7 @@ namespace Comm
 		/// <param name="e"></param>
 		private void btn_Close_Click(object sender, EventArgs e)
 		{
-			Send메시지전달(true);
+			Send메시지전달?.Invoke(true);
 		}
 
 
@@ -319,7 +319,7 @@ namespace Comm
 		private void btn_Close_Click_1(object sender, EventArgs e)
 		{
 			// Only reports the cancel; the form stays open until 로딩바종료 closes it.
-			Send메시지전달(true);
+			Send메시지전달?.Invoke(true);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace ClientService
 {
     /// <summary>
     /// Answers POSTs on /client/V1/ClientUser_Custom/&lt;endpoint&gt; whose form field xmlstr holds
-    /// the request's &lt;data&gt; XML with every character written as "%" plus its hex code.
+    /// the request's &lt;data&gt; XML, URL-encoded.
     /// </summary>
     public class Server
     {
@@ -77,7 +77,7 @@ namespace ClientService
             {
                 string body = new StreamReader(context.Request.InputStream).ReadToEnd();
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.LoadXml(Decode(Field(body, "xmlstr")));
+                xmlDoc.LoadXml(WebUtility.UrlDecode(Field(body, "xmlstr")));
                 XmlNode userid = xmlDoc.SelectSingleNode("data").SelectSingleNode("userid");
 
                 string msg = segments[segments.Length - 1] + ": no such user";
@@ -111,23 +111,6 @@ namespace ClientService
                 }
             }
             throw new FormatException("no " + name);
-        }
-
-        /// <summary>
-        /// "%3C%64" gives "&lt;d": each "%" starts one character's unpadded hex code.
-        /// </summary>
-        static string Decode(string encoded)
-        {
-            if (!encoded.StartsWith("%"))
-            {
-                throw new FormatException("not %-hex");
-            }
-            StringBuilder text = new StringBuilder();
-            foreach (string code in encoded.Substring(1).Split('%'))
-            {
-                text.Append((char)Convert.ToInt32(code, 16));
-            }
-            return text.ToString();
         }
 
         /// <summary>

@@ -39,8 +39,8 @@ namespace Comm.Interface
             return (base64String.Length % 4 == 0) && System.Text.RegularExpressions.Regex.IsMatch(base64String, @"^[a-zA-Z0-9\+/]*={0,3}$", System.Text.RegularExpressions.RegexOptions.None);
         }
         /// <summary>
-        /// Every character, letters included, becomes "%" plus its UTF-16 code in unpadded hex,
-        /// e.g. "a" gives "%61", "\t" gives "%9" and '한' gives "%D55C".
+        /// Every character, letters included, becomes "%" plus two hex digits for each of its UTF-8
+        /// bytes, e.g. "a" gives "%61", "\t" gives "%09" and '한' gives "%ED%95%9C".
         /// </summary>
         public static string UrlEncode(string urlText)
         {
@@ -51,11 +51,11 @@ namespace Comm.Interface
             for (int i = 0; i < urlText.Length; i++)
             {
                 strings[i] = urlText[i].ToString();
-                foreach (char c in strings[i].ToCharArray())
+                foreach (byte c in Encoding.UTF8.GetBytes(strings[i]))
                 {
                     // 해당 문장을 %를 조합해 인코딩 한다
                     int mspValue = Convert.ToInt32(c);
-                    string AX = string.Format("{0:X}", mspValue);
+                    string AX = string.Format("{0:X2}", mspValue);
                     _temp += "%" + AX;
 
                 }

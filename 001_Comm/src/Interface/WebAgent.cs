@@ -26,29 +26,30 @@ namespace Comm.Interface
                 HttpWebRequest objWebRequest = (HttpWebRequest)HttpWebRequest.Create(serverAddress);
                 objWebRequest.Method = "POST";
 
-                objWebRequest.ContentLength = postData.Length;
+                objWebRequest.ContentLength = Encoding.UTF8.GetByteCount(postData);
                 objWebRequest.ContentType = "application/x-www-form-urlencoded";
 
                 // The body must be written and this stream closed before GetResponse, which sends
                 // the request.
-                StreamWriter sw = new StreamWriter(objWebRequest.GetRequestStream());
-                Encoding.Default.GetBytes(postData);
-                sw.Write(postData, 0, postData.Length);
-                //End the stream.
-                sw.Close();
+                // StreamWriter writes UTF-8, the encoding ContentLength is counted in.
+                using (StreamWriter sw = new StreamWriter(objWebRequest.GetRequestStream()))
+                {
+                    Encoding.Default.GetBytes(postData);
+                    sw.Write(postData, 0, postData.Length);
+                }
 
-                HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse();
+                using (HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse())
                 // StreamReader decodes the reply as UTF-8 unless a byte-order mark says otherwise.
-                StreamReader sr = new StreamReader(objWebResponse.GetResponseStream());
-                strRevData = sr.ReadToEnd();
-
-                //End the stream.
-                objWebResponse.Close();
-                sr.Close();
+                using (StreamReader sr = new StreamReader(objWebResponse.GetResponseStream()))
+                {
+                    strRevData = sr.ReadToEnd();
+                }
             }
             catch (WebException e)
             {
                 strErrMsg = e.Message + "\n";
+                if (e.Response != null)
+                    e.Response.Close();
                 result = false;
             }
             return result;

@@ -39,9 +39,12 @@ namespace Comm.MsgBox
             // The thread id limits the hook to this UI thread, which is the thread that creates
             // the message box.
             moduleHwnd = winApi.GetCurrentThreadId();
-            m_hHook = winApi.SetWindowsHookEx(WH_CBT, new winApi.HOOKPROC(HookProc), hwnd, moduleHwnd);
+            // Kept alive until the box is gone, so the native hook never calls a collected delegate.
+            winApi.HOOKPROC hookProc = new winApi.HOOKPROC(HookProc);
+            m_hHook = winApi.SetWindowsHookEx(WH_CBT, hookProc, hwnd, moduleHwnd);
             DialogResult result = DialogResult.OK;
             result = MessageBox.Show(m_ownerWindow, messageBoxText, caption, button, icon);
+            GC.KeepAlive(hookProc);
             return result;
         }
         private IntPtr HookProc(int nCode, IntPtr wParam, IntPtr lParam)

@@ -94,7 +94,7 @@ namespace Comm.Network
                         nInfo.Discription = Discription.Value.ToString();
                         // nStatus follows the GraphicDriverInfo convention: 1 for InUse, 0 for
                         // Exist.
-                        if (Status == null)
+                        if (Status.Value == null)
                         {
                             nInfo.nStatus = 0;
                         }
@@ -131,6 +131,7 @@ namespace Comm.Network
                 foreach (ManagementObject mo in mos1.Get())
                 {
                     CardName = mo["Description"].ToString();
+                    flag = true;
                 }
             }
             catch (ManagementException e)

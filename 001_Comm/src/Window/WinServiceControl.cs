@@ -25,20 +25,27 @@ namespace Comm.Window
                 throw new Exception("Failed to obtain a handle to the service control manager database.");
             }
 
-            IntPtr SchHandle = winApi.OpenService(SchService, serviceName, 0x0003);
-
-            if (SchHandle == IntPtr.Zero)
+            IntPtr SchHandle = IntPtr.Zero;
+            try
             {
-                throw new Exception(string.Format("Failed to obtain a handle to service \"{0}\".", serviceName));
-            }
+                SchHandle = winApi.OpenService(SchService, serviceName, 0x0003);
 
-            if (!winApi.ChangeServiceConfig(SchHandle, 0xffffffff, (uint)startType, 0xffffffff, null, null, IntPtr.Zero, null, null, null, null))
+                if (SchHandle == IntPtr.Zero)
+                {
+                    throw new Exception(string.Format("Failed to obtain a handle to service \"{0}\".", serviceName));
+                }
+
+                if (!winApi.ChangeServiceConfig(SchHandle, 0xffffffff, (uint)startType, 0xffffffff, null, null, IntPtr.Zero, null, null, null, null))
+                {
+                    throw new Exception(string.Format("Failed to update service configuration for service \"{0}\". ChangeServiceConfig returned error {1}.", serviceName, Marshal.GetLastWin32Error().ToString()));
+                }
+            }
+            finally
             {
-                throw new Exception(string.Format("Failed to update service configuration for service \"{0}\". ChangeServiceConfig returned error {1}.", serviceName, Marshal.GetLastWin32Error().ToString()));
+                // Both handles are closed on every path, the throws above included.
+                if (SchService != IntPtr.Zero) winApi.CloseServiceHandle(SchService);
+                if (SchHandle != IntPtr.Zero) winApi.CloseServiceHandle(SchHandle);
             }
-
-            if (SchService != IntPtr.Zero) winApi.CloseServiceHandle(SchService);
-            if (SchHandle != IntPtr.Zero) winApi.CloseServiceHandle(SchHandle);
         }
 
         /// <summary>

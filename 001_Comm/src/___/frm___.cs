@@ -74,7 +74,7 @@ namespace Comm.로딩바
 		{
 			pb_Close.BackgroundImage = Properties.Resources.btn_close_up;
 			// The event fires before Close, so handlers run while the form is still open.
-			Send메시지전달(true);
+			Send메시지전달?.Invoke(true);
 			Close();
 		}
 		#endregion 
@@ -143,7 +143,7 @@ namespace Comm.로딩바
 		private void btn_Close_Click(object sender, EventArgs e)
 		{
 			// Same outcome as releasing the X image: notify with true, then close.
-			Send메시지전달(true);
+			Send메시지전달?.Invoke(true);
 			Close();
 		}
 	}
