@@ -192,6 +192,40 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ASecondSaveHoldsOnlyTheFilesStillRegistered()
+        {
+            Register(Csv("a.csv", Encoding.UTF8, "1,a,b,010-5555-0001"), Csv("b.csv", Encoding.UTF8, "1,a,b,010-5555-0002"));
+            Answer(Pick(Path.Combine(dir, "first.csv")), Leave);
+            Click("btn_엑셀CSV저장_Click");
+            Get<ListView>(form, "list_엑셀").Items[0].Checked = true;
+            Click("btn선택삭제_Click");
+            Answer(Pick(Path.Combine(dir, "second.csv")), Leave);
+            Click("btn_엑셀CSV저장_Click");
+
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(dir, "SMS_first.csv")).Length);
+            Assert.Equal(new[] { "NO,폰번호", "1,010-5555-0002" }, File.ReadAllLines(Path.Combine(dir, "SMS_second.csv")));
+        }
+
+        /// <summary>
+        /// A target that can't be written, here a folder of that name, is reported in a message box.
+        /// </summary>
+        [Theory]
+        [InlineData("btn_엑셀CSV저장_Click", "out.csv")]
+        [InlineData("btn_엑셀XLS저장_Click", "out.xlsx")]
+        public void AFailedSaveIsShownToTheUser(string handler, string name)
+        {
+            Register(Csv("a.csv", Encoding.UTF8, "1,a,b,010-6666-0001"));
+            Directory.CreateDirectory(Path.Combine(dir, "SMS_" + name));
+            string shown = null;
+            Answer(Pick(Path.Combine(dir, name)), Leave, box => { shown = box.Text + ": " + Get<string>(box, "msgbox_text"); box.Close(); });
+            Click(handler);
+
+            Assert.StartsWith("DB수집마스터-중복번호제거: ", shown);
+            Assert.Contains("SMS_" + name, shown);
+            Assert.Null(Get<object>(form, "_frm검색창"));
+        }
+
         /// <summary>
         /// 취소 pressed while the sixth row is under way: the first five rows stay in the file.
         /// </summary>
@@ -217,18 +251,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// Only a fourth field holding "010" counts, each number once, and a line with fewer than
-        /// four fields ends that file's read but not the next file's.
+        /// Only a fourth field holding "010" counts, each number once, and a blank or short line is
+        /// passed over.
         /// </summary>
         [Fact]
         public void ReadCsvRules()
         {
             MethodInfo read = typeof(Form1).GetMethod("ReadCSV", Private);
             read.Invoke(form, new object[] { Csv("r1.csv", Encoding.UTF8,
-                "1,a,b,010-4444-0001", "2,010-4444-0009,b,02-123-4567", "3,a,b,010-4444-0001,x", "4,a,b,010-4444-0002", "short,line", "5,a,b,010-4444-0003") });
+                "1,a,b,010-4444-0001", "2,010-4444-0009,b,02-123-4567", "3,a,b,010-4444-0001,x", "", "4,a,b,010-4444-0002", "short,line", "5,a,b,010-4444-0003") });
             read.Invoke(form, new object[] { Csv("r2.csv", Encoding.UTF8, "1,a,b,010-4444-0004") });
 
-            Assert.Equal(new[] { "010-4444-0001", "010-4444-0002", "010-4444-0004" }, Get<List<string>>(form, "폰번호List"));
+            Assert.Equal(new[] { "010-4444-0001", "010-4444-0002", "010-4444-0003", "010-4444-0004" }, Get<List<string>>(form, "폰번호List"));
         }
 
         /// <summary>

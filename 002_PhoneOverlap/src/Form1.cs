@@ -344,12 +344,11 @@ namespace PhoneOverlap
                 {
                     while (!reader.EndOfStream)
                     {
-                        // A line with fewer than four fields throws. The catch below then ends
-                        // this file, and numbers read before it are kept.
+                        // A line with fewer than four fields, a blank one included, is passed over.
                         string[] row = reader.ReadLine().Split(',');
                         // Only the fourth field is checked, and a row counts when that field
                         // contains "010" anywhere.
-                        if (row[3].Contains("010")) // 폰번호 찾기
+                        if (row.Length > 3 && row[3].Contains("010")) // 폰번호 찾기
                         {
                             Console.WriteLine($"번호: {row[3]}");
                             if (!폰번호List.Contains(row[3]))
@@ -426,10 +425,12 @@ namespace PhoneOverlap
                         System.Threading.Thread.Sleep(500);
                     }
 
+                    // Each save collects afresh from the files registered now.
+                    폰번호List.Clear();
                     foreach (string path in 엑셀List)
                     {
-                        // Any path without ".csv" in it is opened as a workbook.
-                        if (path.Contains(".csv"))
+                        // Any path without ".csv" in it, in any case, is opened as a workbook.
+                        if (path.ToLower().Contains(".csv"))
                             ReadCSV(path);
                         else
                             ReadXLS(path);
@@ -500,6 +501,7 @@ namespace PhoneOverlap
             catch (System.Exception ex)
             {
                 Console.WriteLine(ex.Message); 
+                Invoke((MethodInvoker)(() => Comm.MsgBox.MsgBox.Show(this, ex.GetBaseException().Message, "DB수집마스터-중복번호제거", MessageBoxIcon.Error)));
             }
         }
 
@@ -520,9 +522,10 @@ namespace PhoneOverlap
                         System.Threading.Thread.Sleep(500);
                     }
 
+                    폰번호List.Clear();
                     foreach (string path in 엑셀List)
                     {
-                        if (path.Contains(".csv"))
+                        if (path.ToLower().Contains(".csv"))
                             ReadCSV(path);
                         else
                             ReadXLS(path);
@@ -601,12 +604,17 @@ namespace PhoneOverlap
                             }
                         }
 
-                        excel.SaveAs(_XlsvFilePath);
-
-                        if (excel != null)
+                        try
                         {
-                            excel.Dispose();
-                            excel = null;
+                            excel.SaveAs(_XlsvFilePath);
+                        }
+                        finally
+                        {
+                            if (excel != null)
+                            {
+                                excel.Dispose();
+                                excel = null;
+                            }
                         }
 
                         #endregion
@@ -616,6 +624,7 @@ namespace PhoneOverlap
             catch (System.Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                Invoke((MethodInvoker)(() => Comm.MsgBox.MsgBox.Show(this, ex.GetBaseException().Message, "DB수집마스터-중복번호제거", MessageBoxIcon.Error)));
             }
         }
 
