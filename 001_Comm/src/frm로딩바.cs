@@ -175,7 +175,7 @@ namespace Comm
 				{
 					// 해당 조건 만족시 루프 로직을 수행한다
 					// 쓰레드가 실행중이면 true
-					if (_th.IsAlive.Equals(true))
+					if (_th.IsAlive)
 					{
 						// 취소 요청시 OperationCanceledException 을 발생시켜 루프를 빠져나온다
 						token.ThrowIfCancellationRequested();

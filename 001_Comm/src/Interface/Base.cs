@@ -18,7 +18,6 @@ namespace Comm.Interface
 
         public static string Base64Encoding(string str)
         {
-            UTF8Encoding objEncoding = new System.Text.UTF8Encoding();
             return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(str));
         }
 
@@ -54,9 +53,7 @@ namespace Comm.Interface
                 foreach (byte c in Encoding.UTF8.GetBytes(strings[i]))
                 {
                     // 해당 문장을 %를 조합해 인코딩 한다
-                    int mspValue = Convert.ToInt32(c);
-                    string AX = string.Format("{0:X2}", mspValue);
-                    _temp += "%" + AX;
+                    _temp += "%" + string.Format("{0:X2}", c);
 
                 }
             }

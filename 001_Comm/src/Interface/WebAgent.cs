@@ -34,7 +34,6 @@ namespace Comm.Interface
                 // StreamWriter writes UTF-8, the encoding ContentLength is counted in.
                 using (StreamWriter sw = new StreamWriter(objWebRequest.GetRequestStream()))
                 {
-                    Encoding.Default.GetBytes(postData);
                     sw.Write(postData, 0, postData.Length);
                 }
 

@@ -27,23 +27,21 @@ namespace Comm.MsgBox
         public static DialogResult Show(System.Windows.Forms.IWin32Window owner, string messageBoxText, string caption, MessageBoxIcon icon)
         {
             MsgBox c = new MsgBox(owner);
-            MessageBoxButtons button = MessageBoxButtons.OK;
-            return c.Show(messageBoxText, caption, button, icon);
+            return c.Show(messageBoxText, caption, MessageBoxButtons.OK, icon);
         }
 
         private DialogResult Show(string messageBoxText, string caption, MessageBoxButtons button, MessageBoxIcon icon)
         {
             IntPtr hwnd = IntPtr.Zero;
-            IntPtr moduleHwnd = IntPtr.Zero;
+            IntPtr threadId = IntPtr.Zero;
             hwnd = winApi.GetWindowLong(m_ownerWindow.Handle, winApi.GWL_HWNDPARENT);
             // The thread id limits the hook to this UI thread, which is the thread that creates
             // the message box.
-            moduleHwnd = winApi.GetCurrentThreadId();
+            threadId = winApi.GetCurrentThreadId();
             // Kept alive until the box is gone, so the native hook never calls a collected delegate.
             winApi.HOOKPROC hookProc = new winApi.HOOKPROC(HookProc);
-            m_hHook = winApi.SetWindowsHookEx(WH_CBT, hookProc, hwnd, moduleHwnd);
-            DialogResult result = DialogResult.OK;
-            result = MessageBox.Show(m_ownerWindow, messageBoxText, caption, button, icon);
+            m_hHook = winApi.SetWindowsHookEx(WH_CBT, hookProc, hwnd, threadId);
+            DialogResult result = MessageBox.Show(m_ownerWindow, messageBoxText, caption, button, icon);
             GC.KeepAlive(hookProc);
             return result;
         }

@@ -84,7 +84,7 @@ namespace Comm.Network
                     {
                         // Integer division truncates, e.g. 2147483648 / 1048576 = 2048 MB, and
                         // 1572864 bytes gives 1.
-                        Int64 iRAMCount = (Int64.Parse(mo["AdapterRAM"].ToString()));
+                        Int64 iRAMCount = Int64.Parse(mo["AdapterRAM"].ToString());
                         iRAMCount = iRAMCount / (1024 * 1024); // MegaByte 단위로 변환  
                         GraphicDriverInfo nInfo = new GraphicDriverInfo();
                         nInfo.GraphicRAM = iRAMCount;
@@ -127,8 +127,8 @@ namespace Comm.Network
             bool flag = false;
             try
             {
-                ManagementObjectSearcher mos1 = new ManagementObjectSearcher(@"root\CIMV2", "select * from Win32_DisplayConfiguration");
-                foreach (ManagementObject mo in mos1.Get())
+                ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\CIMV2", "select * from Win32_DisplayConfiguration");
+                foreach (ManagementObject mo in mos.Get())
                 {
                     CardName = mo["Description"].ToString();
                     flag = true;

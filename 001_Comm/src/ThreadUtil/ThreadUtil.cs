@@ -16,7 +16,7 @@ namespace Comm.ThreadUtil
             List<T>[] result = new List<T>[count];
 
             // 모든 Thread 가 골고루 일을 할 수 있도록 각 Task 에 분배할건수 계산( 올림 )
-            int itemCount = System.Math.Max(1, (int)System.Math.Ceiling((float)input.Count / (float)count));
+            int itemCount = System.Math.Max(1, (int)System.Math.Ceiling((float)input.Count / count));
 
             for (int i = 0; i < count; ++ i)
             {

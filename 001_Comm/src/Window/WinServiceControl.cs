@@ -19,23 +19,23 @@ namespace Comm.Window
         /// </summary>
         private void StartType(string serviceName, winApi.StartupTypes startType)
         {
-            IntPtr SchService = winApi.OpenSCManager(null, null, 0x0001);
-            if (SchService == IntPtr.Zero)
+            IntPtr SchSCManager = winApi.OpenSCManager(null, null, 0x0001);
+            if (SchSCManager == IntPtr.Zero)
             {
                 throw new Exception("Failed to obtain a handle to the service control manager database.");
             }
 
-            IntPtr SchHandle = IntPtr.Zero;
+            IntPtr SchService = IntPtr.Zero;
             try
             {
-                SchHandle = winApi.OpenService(SchService, serviceName, 0x0003);
+                SchService = winApi.OpenService(SchSCManager, serviceName, 0x0003);
 
-                if (SchHandle == IntPtr.Zero)
+                if (SchService == IntPtr.Zero)
                 {
                     throw new Exception(string.Format("Failed to obtain a handle to service \"{0}\".", serviceName));
                 }
 
-                if (!winApi.ChangeServiceConfig(SchHandle, 0xffffffff, (uint)startType, 0xffffffff, null, null, IntPtr.Zero, null, null, null, null))
+                if (!winApi.ChangeServiceConfig(SchService, 0xffffffff, (uint)startType, 0xffffffff, null, null, IntPtr.Zero, null, null, null, null))
                 {
                     throw new Exception(string.Format("Failed to update service configuration for service \"{0}\". ChangeServiceConfig returned error {1}.", serviceName, Marshal.GetLastWin32Error().ToString()));
                 }
@@ -43,8 +43,8 @@ namespace Comm.Window
             finally
             {
                 // Both handles are closed on every path, the throws above included.
+                if (SchSCManager != IntPtr.Zero) winApi.CloseServiceHandle(SchSCManager);
                 if (SchService != IntPtr.Zero) winApi.CloseServiceHandle(SchService);
-                if (SchHandle != IntPtr.Zero) winApi.CloseServiceHandle(SchHandle);
             }
         }
 

@@ -63,7 +63,6 @@ namespace Comm.log
             hierarchy.Root.Level = log4net.Core.Level.All;
 
             this._logger = LogManager.GetLogger("logger");
-            log4net.Repository.Hierarchy.Logger log = (log4net.Repository.Hierarchy.Logger)this._logger.Logger;
         }
         public void Info(string msg)
         {
