@@ -107,7 +107,7 @@ namespace Tests
         List<string> Register(params string[] files)
         {
             Answer(Pick(files));
-            Click("btn_엑셀CVS선택_Click");
+            Click("btn_엑셀CSV선택_Click");
             return Get<ListView>(form, "list_엑셀").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text).ToList();
         }
 

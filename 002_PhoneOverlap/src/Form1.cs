@@ -27,7 +27,7 @@ namespace PhoneOverlap
         private Button btn선택삭제;
         private Button btn전체선택;
         private Button btn_엑셀XLS선택;
-        private Button btn_엑셀CVS선택;
+        private Button btn_엑셀CSV선택;
         private ListView list_엑셀;
         private ColumnHeader 엑셀_chk;
         private ColumnHeader 엑셀_No;
@@ -47,7 +47,7 @@ namespace PhoneOverlap
         private Button btn_엑셀XLS저장;
         
         private string _CsvFilePath = string.Empty;
-        private string _XlsvFilePath = string.Empty;
+        private string _XlsFilePath = string.Empty;
 
         private BackgroundWorker _SmsCSV_SaveWorker = new BackgroundWorker();
         private BackgroundWorker _SmsXLS_SaveWorker = new BackgroundWorker();
@@ -82,7 +82,7 @@ namespace PhoneOverlap
             if (_frm검색창 != null)
             {
                 this._frm검색창.Close();
-                ((System.Windows.Forms.Form)this._frm검색창).Dispose();
+                this._frm검색창.Dispose();
                 _frm검색창 = null;
             }
             Console.WriteLine($"SearchCompleted()...");
@@ -141,7 +141,7 @@ namespace PhoneOverlap
             e.DrawDefault = true;
         }
 
-        private void btn_엑셀CVS선택_Click(object sender, EventArgs e)
+        private void btn_엑셀CSV선택_Click(object sender, EventArgs e)
         {
             var dlg = new OpenFileDialog();
             dlg.Filter = "Csv files|*.csv";
@@ -198,8 +198,6 @@ namespace PhoneOverlap
 
         private void btn선택삭제_Click(object sender, EventArgs e)
         {
-            int count = list_엑셀.Items.Count;
-
             // Walks backwards so RemoveAt does not shift the indices still to visit. 엑셀List is
             // removed at the same index because it mirrors the list rows one to one.
             for (int i = list_엑셀.Items.Count - 1; i >= 0; i--)
@@ -275,7 +273,7 @@ namespace PhoneOverlap
                 string filepath = Path.GetDirectoryName(saveFileDialog.FileName);
 
                 // Same SMS_ prefix as the CSV save, stored before the worker reads it.
-                _XlsvFilePath = $@"{filepath}\SMS_{filename}";
+                _XlsFilePath = $@"{filepath}\SMS_{filename}";
 
                 _SmsXLS_SaveWorker.RunWorkerAsync();
 
@@ -370,12 +368,11 @@ namespace PhoneOverlap
                 // using disposes the workbook even when reading throws.
                 using (Comm.Excel.Ext.ExcelFile excel = Comm.Excel.Ext.ExcelFile.Open(path))
                 {
-                    // 마지막 열 번호 구하기
-                    int 열번호 = excel.Sheets.ActiveSheet.GetUsedRangeAddress().RowSpan + 1;
-                    string btn_Choice = string.Empty;
+                    // 마지막 행 번호 구하기
+                    int 행번호 = excel.Sheets.ActiveSheet.GetUsedRangeAddress().RowSpan + 1;
 
                     // 저장(시작)열 번호 구하기
-                    CellAddress cell_FromChar = new CellAddress("A" + 열번호.ToString());
+                    CellAddress cell_FromChar = new CellAddress("A" + 행번호.ToString());
 
                     RangeAddress ra = new Comm.Excel.Ext.RangeAddress(cell_FromChar, new CellAddress(5, 3));
                     object[,] data = excel.Sheets.ActiveSheet.GetValue(ra);
@@ -553,10 +550,8 @@ namespace PhoneOverlap
                         data[0, 0] = "NO";
                         data[0, 1] = "폰번호";
 
-                        string btn_Choice = string.Empty;
-
                         // 저장(시작)열 번호 구하기
-                        int lien_counter = 2;
+                        int line_counter = 2;
 
                         // Row 1 holds the header, so numbered rows start at row 2, and the first
                         // number goes to A2 with NO "1".
@@ -566,8 +561,8 @@ namespace PhoneOverlap
                         int nCount = 폰번호List.Count;
                         for (int i = 0; i < nCount; i++)
                         {
-                            // Follows lien_counter, which rises only when a row is written.
-                            string cell_First = "A" + (lien_counter).ToString();
+                            // Follows line_counter, which rises only when a row is written.
+                            string cell_First = "A" + line_counter.ToString();
 
                             object[,] data2 = new object[1, 5];
 
@@ -596,17 +591,17 @@ namespace PhoneOverlap
                                     data2[0, 0] = (i + 1).ToString();
                                     data2[0, 1] = 폰번호List[i];
 
-                                    RangeAddress ra2 = new RangeAddress(new CellAddress(cell_First), new CellAddress(2, lien_counter));
+                                    RangeAddress ra2 = new RangeAddress(new CellAddress(cell_First), new CellAddress(2, line_counter));
                                     excel.Sheets[excel.Sheets.ActiveSheet.Name].SetValue(false, 1, ra2, data2);
 
-                                    lien_counter++;
+                                    line_counter++;
                                 }
                             }
                         }
 
                         try
                         {
-                            excel.SaveAs(_XlsvFilePath);
+                            excel.SaveAs(_XlsFilePath);
                         }
                         finally
                         {
@@ -646,7 +641,7 @@ namespace PhoneOverlap
             this.엑셀_chk = new System.Windows.Forms.ColumnHeader();
             this.엑셀_No = new System.Windows.Forms.ColumnHeader();
             this.엑셀_파일명 = new System.Windows.Forms.ColumnHeader();
-            this.btn_엑셀CVS선택 = new System.Windows.Forms.Button();
+            this.btn_엑셀CSV선택 = new System.Windows.Forms.Button();
             this.btn_엑셀XLS선택 = new System.Windows.Forms.Button();
             this.btn전체선택 = new System.Windows.Forms.Button();
             this.btn선택삭제 = new System.Windows.Forms.Button();
@@ -660,7 +655,7 @@ namespace PhoneOverlap
             this.groupBox1.Controls.Add(this.btn선택삭제);
             this.groupBox1.Controls.Add(this.btn전체선택);
             this.groupBox1.Controls.Add(this.btn_엑셀XLS선택);
-            this.groupBox1.Controls.Add(this.btn_엑셀CVS선택);
+            this.groupBox1.Controls.Add(this.btn_엑셀CSV선택);
             this.groupBox1.Controls.Add(this.list_엑셀);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
@@ -705,15 +700,15 @@ namespace PhoneOverlap
             this.엑셀_파일명.Text = "제목";
             this.엑셀_파일명.Width = 300;
             // 
-            // btn_엑셀CVS선택
+            // btn_엑셀CSV선택
             // 
-            this.btn_엑셀CVS선택.Location = new System.Drawing.Point(127, 25);
-            this.btn_엑셀CVS선택.Name = "btn_엑셀CVS선택";
-            this.btn_엑셀CVS선택.Size = new System.Drawing.Size(128, 25);
-            this.btn_엑셀CVS선택.TabIndex = 9;
-            this.btn_엑셀CVS선택.Text = "엑셀(CSV)파일 선택";
-            this.btn_엑셀CVS선택.UseVisualStyleBackColor = true;
-            this.btn_엑셀CVS선택.Click += new System.EventHandler(this.btn_엑셀CVS선택_Click);
+            this.btn_엑셀CSV선택.Location = new System.Drawing.Point(127, 25);
+            this.btn_엑셀CSV선택.Name = "btn_엑셀CSV선택";
+            this.btn_엑셀CSV선택.Size = new System.Drawing.Size(128, 25);
+            this.btn_엑셀CSV선택.TabIndex = 9;
+            this.btn_엑셀CSV선택.Text = "엑셀(CSV)파일 선택";
+            this.btn_엑셀CSV선택.UseVisualStyleBackColor = true;
+            this.btn_엑셀CSV선택.Click += new System.EventHandler(this.btn_엑셀CSV선택_Click);
             // 
             // btn_엑셀XLS선택
             // 
